@@ -157,6 +157,7 @@ public class panel : MonoBehaviour
         WWW iftemsData = new WWW(linkg);
         yield return (iftemsData);
         param.text = iftemsData.text;
+        float.TryParse(iftemsData.text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out para);
 
 
         PlayerPrefs.SetString("refsayi", refem);
