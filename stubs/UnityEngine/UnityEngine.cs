@@ -2,7 +2,6 @@
 // scripts in src/ call; engine.cs beside it is the engine's own part that runs them.
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using System.Security.Cryptography;
 using System.Text;
 

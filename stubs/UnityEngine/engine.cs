@@ -119,7 +119,7 @@ namespace UnityEngine
         public void settle()
         {
             frame();
-            while (loaded || routines.Exists(r => r.steps.Current is WWW w && !w.isDone))
+            while (loaded || routines.Exists(r => r.steps.Current is WWW && waiting(r)))
             {
                 Thread.Sleep(10);
                 frame();
