@@ -145,6 +145,11 @@ namespace UnityEngine.UI
                 calls += call;
             }
 
+            public void RemoveAllListeners()
+            {
+                calls = null;
+            }
+
             public void Invoke()
             {
                 calls?.Invoke();

@@ -12,6 +12,9 @@ namespace UnityEngine.Networking
         static HttpClient client = new HttpClient();
         Task<string> request;
 
+        // null, or why the request failed (no network, or the server's error status)
+        public string error;
+
         public WWW(string url)
         {
             request = get(url);
@@ -33,14 +36,15 @@ namespace UnityEngine.Networking
             return WebUtility.UrlEncode(s);
         }
 
-        static async Task<string> get(string url)
+        async Task<string> get(string url)
         {
             try
             {
                 return await client.GetStringAsync(url);
             }
-            catch (System.Exception)
+            catch (System.Exception e)
             {
+                error = e.Message;
                 return "";
             }
         }

@@ -20,6 +20,8 @@ public class sunucu
 {
     public Dictionary<string, kullanici> kullanicilar = new Dictionary<string, kullanici>();
     public List<string> cekimler = new List<string>();
+    // while set, every call fails with 500, as when the server's database is down
+    public bool bozuk;
     HttpListener dinleyici = new HttpListener();
 
     public sunucu(int port)
@@ -44,8 +46,9 @@ public class sunucu
             string cevap;
             lock (this)
             {
-                cevap = cevapla(c.Request.Url.AbsolutePath, c.Request.QueryString);
+                cevap = bozuk ? "" : cevapla(c.Request.Url.AbsolutePath, c.Request.QueryString);
             }
+            c.Response.StatusCode = bozuk ? 500 : 200;
             byte[] govde = Encoding.UTF8.GetBytes(cevap);
             c.Response.OutputStream.Write(govde, 0, govde.Length);
             c.Response.Close();
