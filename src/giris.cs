@@ -131,6 +131,7 @@ public  class giris  : MonoBehaviour
         if (userinput.text == string.Empty)
         {
             userim.gameObject.SetActive(true);
+            asamau = 0;
         }
         else
         {
@@ -141,6 +142,7 @@ public  class giris  : MonoBehaviour
         if (passwordinput.text == string.Empty)
         {
             passwordim.gameObject.SetActive(true);
+            asamap = 0;
         }
         else
         {
@@ -148,7 +150,7 @@ public  class giris  : MonoBehaviour
         }
         if (refinput.text == string.Empty)
         {
-            
+            asamar = 0;
         }
         else
         {
@@ -159,7 +161,7 @@ public  class giris  : MonoBehaviour
             link = "http://www.gamesvc.example/kasa/register.php?user=" + WWW.EscapeURL(userinput.text) + "&pass=" + WWW.EscapeURL(passwordinput.text) + "&ref=" + WWW.EscapeURL(refinput.text) + "&secu=" + WWW.EscapeURL(securem);
             StartCoroutine(reg1());
         }
-        if (asamau + asamap + asamar == 2)
+        if (asamau + asamap == 2 && asamar == 0)
         {
             
             link = "http://www.gamesvc.example/kasa/register.php?user=" + WWW.EscapeURL(userinput.text) + "&pass=" + WWW.EscapeURL(passwordinput.text) + "&ref=yok" + "&secu=" + WWW.EscapeURL(securem);
@@ -201,7 +203,7 @@ public  class giris  : MonoBehaviour
             userinput.text = "Error Username!";
             Debug.Log("buuservar");
         }
-        else
+        else if (string.IsNullOrEmpty(itemsData.error))
         {
             PlayerPrefs.SetString("registeroke1234xxx", "regoke1234xxx");
             Debug.Log("kayitbasarili");

@@ -101,6 +101,7 @@ public  class loginn  : MonoBehaviour
         if (userinputl.text == string.Empty)
         {
             useriml.gameObject.SetActive(true);
+            asamaul = 0;
         }
         else
         {
@@ -112,6 +113,7 @@ public  class loginn  : MonoBehaviour
         {
 
             passwordiml.gameObject.SetActive(true);
+            asamapl = 0;
         }
         else
         {

@@ -530,7 +530,7 @@ public class mekanizma : MonoBehaviour
     void bak()
     {
         click = 4;
-        if (num1.text == num1sayi && num2.text == num2sayi && num3.text == num3sayi && num4.text == num4sayi)
+        if (deneme > 1 && num1.text == num1sayi && num2.text == num2sayi && num3.text == num3sayi && num4.text == num4sayi)
         {
             ses.PlayOneShot(clips[2]);
             num1yes.gameObject.SetActive(true);
@@ -554,6 +554,7 @@ public class mekanizma : MonoBehaviour
                 oncek.text = "Yes! You Win";
                 bilgi.text = "Earned Money : 200 BP";
             }
+            baks.gameObject.SetActive(false);
             StartCoroutine(bpkoy());
         }
         deneme--;

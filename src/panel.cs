@@ -94,6 +94,9 @@ public class panel : MonoBehaviour
     IEnumerator duzelt()
     {
         yield return new WaitForSeconds(4);
+        wi.onClick.RemoveAllListeners();
+        breakbut.onClick.RemoveAllListeners();
+        cop.onClick.RemoveAllListeners();
         Start();
     }
     void basla()
@@ -116,10 +119,15 @@ public class panel : MonoBehaviour
         string linkc = "http://www.solvatra.example/kasa/cekimyap.php?user=" + WWW.EscapeURL(k) + "&mail=" + WWW.EscapeURL(mail);
         WWW itemsData = new WWW(linkc);
         yield return (itemsData);
+        if (!string.IsNullOrEmpty(itemsData.error))
+        {
+            yield break;
+        }
         hata.gameObject.SetActive(true);
         PlayerPrefs.SetString("bpsayi", "0");
         bpp.text ="0";
         param.text = "0";
+        para = 0;
         string dil = PlayerPrefs.GetString("dil");
         if (dil == "tr")
         {

@@ -1,5 +1,6 @@
 // Issue 3 and 4's jobs through the server stand-in: register, login, the panel, withdraw, copy,
 // breaking the safe and the game's win.
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -24,12 +25,18 @@ public class hesap : oyuntest
     [Fact]
     public void kayit_bos_alan_ve_alinmis_kullanici_adi()
     {
+        type("refinput", "KOD1");
         click("registeri");
         Assert.True(shown("userim") && shown("passwordim"));
         type("passwordinput", "sifre");
         click("registeri");
         Assert.Empty(server.kullanicilar);
         Assert.Equal(0, oyun.index);
+        server.bozuk = true;
+        register("ali", "sifre");
+        server.bozuk = false;
+        Assert.Equal(0, oyun.index);
+        Assert.False(oyun.prefs.ContainsKey("registeroke1234xxx"));
         register("ali", "sifre");
         yeniden();
         register("ali", "baska");
@@ -85,10 +92,12 @@ public class hesap : oyuntest
         type("payp", "ali@example.com");
         click("wi");
         Assert.Equal("Min Amount 5$", text("widt"));
+        server.kullanicilar["ali"].bp = 600;
         oyun.wait(4.2);
         Assert.Equal("Withdraw", text("widt"));
         Assert.Empty(server.cekimler);
-        Assert.Equal(300, server.kullanicilar["ali"].bp);
+        click("wi");
+        Assert.Single(server.cekimler);
     }
 
     [Fact]
@@ -98,11 +107,18 @@ public class hesap : oyuntest
         server.kullanicilar["ali"].bp = 600;
         login("ali", "sifre");
         type("papa", "TR12 3456");
+        server.bozuk = true;
+        click("wi");
+        server.bozuk = false;
+        Assert.Equal("600|6", texts("bpp", "param"));
+        Assert.False(shown("hata"));
         click("wi");
         Assert.Equal("withdrawal: ali zzTR12 3456zz600zz 600 BP", Assert.Single(server.cekimler));
         Assert.Equal("0|0|Payment will be made within 48 hours", texts("bpp", "param", "hata"));
         Assert.True(shown("hata"));
         Assert.Equal(0, server.kullanicilar["ali"].bp);
+        click("wi");
+        Assert.Single(server.cekimler);
     }
 
     [Fact]
@@ -128,9 +144,19 @@ public class hesap : oyuntest
     {
         girisyap("ali");
         click("breakbut");
-        gir(kod());
+        click(kod().Select(c => "btn" + c).ToArray());
+        oyun.click("baks");
+        oyun.click("baks");
+        oyun.settle();
         Assert.Equal("Yes! You Win|Earned Money : 200 BP", texts("oncek", "bilgi"));
         Assert.Equal(200, server.kullanicilar["ali"].bp);
         Assert.Equal(6, ((mekanizma)oyun.scene).deneme);
+        for (int i = 1; i <= 5; i++)
+        {
+            gir(yanlis(kod()));
+        }
+        gir(kod());
+        Assert.Equal("Yes! You Win|Earned Money : 200 BP", texts("oncek", "bilgi"));
+        Assert.Equal(400, server.kullanicilar["ali"].bp);
     }
 }
