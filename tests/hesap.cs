@@ -92,6 +92,7 @@ public class hesap : oyuntest
         type("payp", "ali@example.com");
         click("wi");
         Assert.Equal("Min Amount 5$", text("widt"));
+        Assert.Equal(300, server.kullanicilar["ali"].bp);
         server.kullanicilar["ali"].bp = 600;
         oyun.wait(4.2);
         Assert.Equal("Withdraw", text("widt"));
