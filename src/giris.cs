@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using UnityEngine.UI;
 using UnityEngine.Networking;
 
 public  class giris  : MonoBehaviour
@@ -174,7 +173,7 @@ public  class giris  : MonoBehaviour
     IEnumerator verial()
     {
         //referans kodu var mı yok mu kontrol
-        string linkc = "http://www.gamesvc.example/kasa/verial.php?secur=" + securem + "&tip=secur"; ;
+        string linkc = "http://www.gamesvc.example/kasa/verial.php?secur=" + securem + "&tip=secur";
         WWW itemsData = new WWW(linkc);
         yield return itemsData;
         if (securem == itemsData.text)
