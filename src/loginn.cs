@@ -42,7 +42,7 @@ public  class loginn  : MonoBehaviour
         
         enl.onClick.AddListener(enclil);
         trl.onClick.AddListener(trclil);
-        registeril.onClick.AddListener(regl);
+        registeril.onClick.AddListener(loginl);
         dilxl = "en";
 
         string lan = PlayerPrefs.GetString("dil");
@@ -94,7 +94,7 @@ public  class loginn  : MonoBehaviour
         PlayerPrefs.SetString("dil", "tr");
     }
 
-    void regl()
+    void loginl()
     {
         klik.PlayOneShot(clz);
         if (userinputl.text == string.Empty)
@@ -122,7 +122,7 @@ public  class loginn  : MonoBehaviour
         if (asamaul + asamapl == 2)
         {
             linkl = "http://www.gamesvc.example/kasa/login.php?user=" + WWW.EscapeURL(userinputl.text) + "&pass=" + WWW.EscapeURL(passwordinputl.text);
-            StartCoroutine(reg1l());
+            StartCoroutine(login1l());
         }
         else
         {
@@ -131,7 +131,7 @@ public  class loginn  : MonoBehaviour
 
     }
 
-    IEnumerator reg1l()
+    IEnumerator login1l()
     {
 
         WWW itemsData = new WWW(linkl);
