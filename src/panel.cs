@@ -150,22 +150,17 @@ public class panel : MonoBehaviour
         
         bpem = itemsData.text;
 
-        string t = PlayerPrefs.GetString("usernamex");
-        
-        useradi.text = t;
-        string linkt = "http://www.solvatra.example/kasa/verial.php?user=" + WWW.EscapeURL(t) + "&tip=refcode";
-        WWW itftemsData = new WWW(linkt);
-        yield return (itftemsData);
-        serial.text = itftemsData.text;
+        string linkref = "http://www.solvatra.example/kasa/verial.php?user=" + WWW.EscapeURL(k) + "&tip=refcode";
+        WWW refData = new WWW(linkref);
+        yield return (refData);
+        serial.text = refData.text;
 
 
-        string b = PlayerPrefs.GetString("usernamex");
-        
-        string linkg = "http://www.solvatra.example/kasa/verial.php?user=" + WWW.EscapeURL(b) + "&tip=para";
-        WWW iftemsData = new WWW(linkg);
-        yield return (iftemsData);
-        param.text = iftemsData.text;
-        float.TryParse(iftemsData.text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out para);
+        string linkpara = "http://www.solvatra.example/kasa/verial.php?user=" + WWW.EscapeURL(k) + "&tip=para";
+        WWW paraData = new WWW(linkpara);
+        yield return (paraData);
+        param.text = paraData.text;
+        float.TryParse(paraData.text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out para);
 
 
         PlayerPrefs.SetString("refsayi", refem);
