@@ -35,18 +35,9 @@ public class mekanizma : MonoBehaviour
     void Start()
     {
         string dil = PlayerPrefs.GetString("dil");
-        if(dil == "tr")
-        {
-            oncek.text = string.Empty;
-            bilgi.text = string.Empty;
-        }
-        else
-        {
-            oncek.text = string.Empty;
-            bilgi.text = string.Empty;
-        }
-        string d = PlayerPrefs.GetString("dil");
-        if (d == "tr")
+        oncek.text = string.Empty;
+        bilgi.text = string.Empty;
+        if (dil == "tr")
         {
             kasadaki.text = "Kasadaki Para:";
             trial.text = "Şifre Deneme Hakkı";
