@@ -53,10 +53,6 @@ public  class giris  : MonoBehaviour
         {
             SceneManager.LoadScene(1);
         }
-        else
-        {
-
-        }
         en.onClick.AddListener(encli);
         tr.onClick.AddListener(trcli);
         registeri.onClick.AddListener(reg);

@@ -124,10 +124,6 @@ public  class loginn  : MonoBehaviour
             linkl = "http://www.gamesvc.example/kasa/login.php?user=" + WWW.EscapeURL(userinputl.text) + "&pass=" + WWW.EscapeURL(passwordinputl.text);
             StartCoroutine(login1l());
         }
-        else
-        {
-
-        }
 
     }
 
