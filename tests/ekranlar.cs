@@ -1,4 +1,4 @@
-// Issue 2's jobs: language, no internet, the register screen's login button, the safe game.
+// The screens' jobs: language, no internet, the register screen's login button, the safe game.
 using System.Text.RegularExpressions;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// Issue 3 and 4's jobs through the server stand-in: register, login, the panel, withdraw, copy,
+// The jobs that go through the server stand-in: register, login, the panel, withdraw, copy,
 // breaking the safe and the game's win.
 using System.Linq;
 using UnityEngine;
